@@ -17,7 +17,7 @@ namespace AudioRecorderandiTunesController
     ///Assembly: AudioRecorderandiTunesController, Version=1.0.0.0, Culture=neutral, PublicKeyToken=50984506b7a8df6c
     ///Class: AudioRecorderandiTunesController.MainForm
     ///</summary>
-    [Shadowing("AudioRecorderandiTunesController.MainForm")]
+    [Shadowing("TALTENIA.AudioRecorderandiTunesController.MainForm")]
     public class MainForm_Accessor : BaseShadow
     {
         
@@ -30,7 +30,7 @@ namespace AudioRecorderandiTunesController
             // loaded, the failure surfaces as a TypeInitializationException from whatever member
             // the test touched first.
             m_privateType = new PrivateType("AudioRecorderandiTunesController, Version=1.0.0.0, Culture=neutral, " +
-                    "PublicKeyToken=50984506b7a8df6c", "AudioRecorderandiTunesController.MainForm");
+                    "PublicKeyToken=50984506b7a8df6c", "TALTENIA.AudioRecorderandiTunesController.MainForm");
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace AudioRecorderandiTunesController
         }
         
         [Shadowing("Dispose@1")]
-        public override void Dispose(bool disposing)
+        public void Dispose(bool disposing)
         {
             Type[] paramTypes = new Type[1];
             paramTypes[0] = typeof(bool);
@@ -1011,7 +1011,7 @@ namespace AudioRecorderandiTunesController
         ///Assembly: AudioRecorderandiTunesController, Version=1.0.0.0, Culture=neutral, PublicKeyToken=50984506b7a8df6c
         ///Class: AudioRecorderandiTunesController.MainForm+SetfileTXTBoxTextCallback
         ///</summary>
-        [Shadowing("AudioRecorderandiTunesController.MainForm+SetfileTXTBoxTextCallback")]
+        [Shadowing("TALTENIA.AudioRecorderandiTunesController.MainForm+SetfileTXTBoxTextCallback")]
         public class SetfileTXTBoxTextCallback : BaseShadow
         {
             
@@ -1026,7 +1026,7 @@ namespace AudioRecorderandiTunesController
                 // The "+" joins a nested type to its enclosing type in a reflection type name. The
                 // literal is split only for line length; the two pieces form one name.
                 m_privateType = new PrivateType("AudioRecorderandiTunesController, Version=1.0.0.0, Culture=ne" +
-                        "utral, PublicKeyToken=50984506b7a8df6c", "AudioRecorderandiTunesController.MainForm+SetfileTXTBoxTextCallback");
+                        "utral, PublicKeyToken=50984506b7a8df6c", "TALTENIA.AudioRecorderandiTunesController.MainForm+SetfileTXTBoxTextCallback");
             }
 
             public SetfileTXTBoxTextCallback(PrivateObject privateObject)
