@@ -77,6 +77,14 @@ namespace TALTENIA.AudioRecorderandiTunesController
         {
         }
 
+        private bool LoadIAppEvents()
+        {
+            this.AnIApp.OnPlayerPlayEvent += this.AnIApp_OnPlayerPlayEvent;
+            this.AnIApp.OnPlayerStopEvent += this.AnIApp_OnPlayerStopEvent;
+            this.AnIApp.OnPlayerPlayingTrackChangedEvent += this.AnIApp_OnPlayerPlayingTrackChangedEvent;
+            return true;
+        }
+
         // --- DISPLAY SOUND CAPTURE DEVICES ---
 
         private bool LoadAvailableSoundCaptureDevices()
