@@ -48,7 +48,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
             }
 
             // The player COM object is created only in player mode. When it is not created, AnIApp
-            // stays null, and the handlers and methods below that call it directly would throw.
+            // stays null, and the handlers and methods below leave the player alone.
             if ((success) && (UseITunes))
             {
                 this.AnIApp = new iTunesAppClass();
@@ -321,8 +321,8 @@ namespace TALTENIA.AudioRecorderandiTunesController
         {
             this.Text = "MP3 Sound Capture - Stopping Recording";
             // Also stops the player, so a track is never left playing unrecorded after capture
-            // ends. This runs in manual mode too, where AnIApp is null.
-            this.AnIApp.Stop();
+            // ends. In manual mode there is no player to stop.
+            this.AnIApp?.Stop();
             this.UpdateButtons();
         }
 
@@ -334,7 +334,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
             this.Recording = false;
             this.iTunesRecording = false;
             this.Text = "MP3 Sound Capture - Stopped Recording";
-            this.AnIApp.Stop();
+            this.AnIApp?.Stop();
             this.UpdateButtons();
         }
 
@@ -382,7 +382,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
                     Recording = false;
                     // A failed start skips to the next track so that the player keeps moving. The
                     // play event for that track then tries again.
-                    AnIApp.NextTrack();
+                    AnIApp?.NextTrack();
                 }
             }
         }
@@ -403,8 +403,8 @@ namespace TALTENIA.AudioRecorderandiTunesController
                     Recording = false;
                     // Resumes playback on the next track after a failed stop, because the player
                     // stop event has already fired for this one.
-                    AnIApp.NextTrack();
-                    AnIApp.Play();
+                    AnIApp?.NextTrack();
+                    AnIApp?.Play();
                 }
 
                 this.UpdateButtons();
