@@ -527,6 +527,11 @@ namespace TALTENIA.AudioRecorderandiTunesController
             {
                 this.Updating = true;
 
+                // The choices made in the lists are read before the lists are rebuilt below, which
+                // keeps them where the new lists hold them.
+                this.OutputSoundFormat = (PcmSoundFormat)PcmSoundFormatsCmb.SelectedItem ?? this.OutputSoundFormat;
+                this.OutputMp3BitRate = (Mp3BitRate)OutputMp3BitRateCmb.SelectedItem ?? this.OutputMp3BitRate;
+
                 if (OutputAudioFormatPcm.Checked)
                 {
                     this.OutputAudioFormat = AudioFormat.PCMWavNoHeader;
@@ -545,9 +550,9 @@ namespace TALTENIA.AudioRecorderandiTunesController
 
                 if (this.OutputAudioFormat == AudioFormat.MP3)
                 {
-                    // The bit-rate list is built from OutputSoundFormat as it was before this
-                    // pass, because the new sampling selection is read only after it.
                     this.LoadAvailablePcmSoundFormats(Mp3SoundFormat.AllSourceFormats);
+                    // The bit-rate list is built from the sampling that the rebuilt list holds.
+                    this.OutputSoundFormat = (PcmSoundFormat)PcmSoundFormatsCmb.SelectedItem;
                     this.LoadAvailableOutputBitRates();
                     this.OutputMp3BitRate = (Mp3BitRate)OutputMp3BitRateCmb.SelectedItem;
                 }
