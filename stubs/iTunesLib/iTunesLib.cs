@@ -34,6 +34,7 @@ namespace iTunesLib
 
         public event TrackEventHandler OnPlayerPlayEvent;
         public event TrackEventHandler OnPlayerStopEvent;
+        // Declared for the program to attach to; this player never changes a playing track.
         public event TrackEventHandler OnPlayerPlayingTrackChangedEvent;
 
         /// <summary>
