@@ -45,7 +45,7 @@ namespace AudioRecorderandiTunesController.Tests
 
                 form.Field<RadioButton>("OutputAudioFormatMp3").Checked = true;
                 sampling.SelectedItem = PcmSoundFormat.Pcm44kHz16bitStereo;
-                form.Field<ComboBox>("OutputMp3BitRateCmb").SelectedItem = PcmSoundFormat.Pcm44kHz16bitStereo.GetCompatibleMp3BitRates().First(b => b.ToString().StartsWith("128 "));
+                form.Field<ComboBox>("OutputMp3BitRateCmb").SelectedItem = PcmSoundFormat.Pcm44kHz16bitStereo.GetCompatibleMp3BitRates().First(b => b.KilobitsPerSecond == 128);
                 string mp3 = Path.Combine(folder, "song.mp3");
                 // In an MPEG-1 Layer III frame header, bit-rate index 9 is 128 kbit/s.
                 Assert.Equal(9, Record(form, mp3)[2] >> 4);
