@@ -47,6 +47,8 @@ namespace Istrib.Sound.Formats
                 return new Mp3BitRate[0];
             if (SamplesPerSecond >= 32000)
                 return Mp3BitRate.All.Where(b => b.KilobitsPerSecond >= 32 && b.KilobitsPerSecond != 144);
+            if (SamplesPerSecond < 16000)
+                return Mp3BitRate.All.Where(b => b.KilobitsPerSecond <= 64);
             return Mp3BitRate.All.Where(b => b.KilobitsPerSecond <= 160);
         }
 
