@@ -184,7 +184,9 @@ namespace TALTENIA.AudioRecorderandiTunesController
             OutputFileDialog.DereferenceLinks = true;
             OutputFileDialog.Filter = "Audio files|*" + this.OutputFileExtension + "|All Files|*.*";
             OutputFileDialog.FilterIndex = 0;
-            OutputFileDialog.InitialDirectory = Path.GetDirectoryName(this.OutputFileName);
+            // An emptied Output File box leaves the dialog where it opens by default.
+            if (this.OutputFileName != "")
+                OutputFileDialog.InitialDirectory = Path.GetDirectoryName(this.OutputFileName);
             OutputFileDialog.OverwritePrompt = true;
             OutputFileDialog.RestoreDirectory = false;
             OutputFileDialog.ShowHelp = false;
@@ -563,9 +565,10 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 this.SelectedSoundCaptureDevice = (SoundCaptureDevice)SoundCaptureDevicesCmb.SelectedItem;
                 this.OutputFileName = OutputFileNameBox.Text.Trim();
                 // Forces the extension to match the chosen format, so "C:\x\song.wav" becomes
-                // "C:\x\song.mp3" under MP3. GetDirectoryName gives null for a root or empty path,
-                // and Path.Combine then throws.
-                this.OutputFileName = Path.Combine(Path.GetDirectoryName(this.OutputFileName), Path.GetFileNameWithoutExtension(this.OutputFileName) + this.OutputFileExtension);
+                // "C:\x\song.mp3" under MP3. A path with no file name, empty or a root, is left as
+                // it is: an empty one disables Start, and a Start to a root fails and is logged.
+                if (Path.GetFileName(this.OutputFileName) != "")
+                    this.OutputFileName = Path.Combine(Path.GetDirectoryName(this.OutputFileName), Path.GetFileNameWithoutExtension(this.OutputFileName) + this.OutputFileExtension);
 
                 // Writes back to the box only on a real difference, ignoring case. Setting Text
                 // raises TextChanged, which calls UpdateControls again; the Updating flag makes

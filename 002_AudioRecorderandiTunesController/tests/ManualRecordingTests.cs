@@ -51,14 +51,20 @@ namespace AudioRecorderandiTunesController.Tests
         }
 
         [Fact]
-        public void ANameGivenWithAnotherExtensionTakesTheFormatsOne()
+        public void AnEmptiedBoxDisablesStartAndANameGivenWithAnotherExtensionTakesTheFormatsOne()
         {
             string folder = Harness.NewFolder();
             using (MainForm form = Harness.Open(false))
             {
                 TextBox file = form.Field<TextBox>("OutputFileNameBox");
+                Button start = form.Field<Button>("StartBtn");
+                file.Text = "";
+                Assert.Equal("", file.Text);
+                Assert.False(start.Enabled);
+
                 file.Text = Path.Combine(folder, "song.wav");
                 Assert.Equal(Path.Combine(folder, "song.mp3"), file.Text);
+                Assert.True(start.Enabled);
             }
         }
 
