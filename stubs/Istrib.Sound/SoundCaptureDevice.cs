@@ -1,7 +1,7 @@
 // Stand-in for the capture devices of the Istrib.Sound capture library, which no package registry
 // serves. A capture device is hardware, so there is one plain device: its signal is the 16-bit PCM
 // WAV file named by the SOUND_CAPTURE_SOURCE environment variable, looped, and silence where the
-// variable is unset.
+// variable is unset. Where the variable names a file that isn't there, no device is plugged in.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,7 +16,11 @@ namespace Istrib.Sound
 
         public static IEnumerable<SoundCaptureDevice> AllAvailable
         {
-            get { return Devices; }
+            get
+            {
+                string source = Environment.GetEnvironmentVariable("SOUND_CAPTURE_SOURCE");
+                return string.IsNullOrEmpty(source) || File.Exists(source) ? Devices : new SoundCaptureDevice[0];
+            }
         }
 
         public override string ToString()
