@@ -114,9 +114,9 @@ namespace TALTENIA.AudioRecorderandiTunesController
                         result = false;
                     }
 
-                    // With no devices, result is false, so DoneLoading is false and the loop runs
-                    // the listing again without asking.
-                    DoneLoading = result;
+                    // The listing ran without an exception, so the loop ends here, with result
+                    // false when there are no devices.
+                    DoneLoading = true;
                 }
                 catch
                 {

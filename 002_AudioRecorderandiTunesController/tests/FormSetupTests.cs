@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -29,6 +30,24 @@ namespace AudioRecorderandiTunesController.Tests
                 string folder = Path.Combine(Harness.Music, "Test Recording");
                 Assert.Equal(Path.Combine(folder, "Output.mp3"), form.Field<TextBox>("OutputFileNameBox").Text);
                 Assert.Equal(folder, form.Field<TextBox>("OutputFolderBox").Text);
+            }
+        }
+
+        [Fact]
+        public void WithNoCaptureDeviceTheFormClosesAtStart()
+        {
+            Environment.SetEnvironmentVariable("SOUND_CAPTURE_SOURCE", Path.Combine(Harness.Music, "unplugged.wav"));
+            try
+            {
+                using (MainForm form = Harness.Open(true, "Artist\tAlbum\tSong"))
+                {
+                    Assert.Empty(form.Field<ComboBox>("SoundCaptureDevicesCmb").Items);
+                    Assert.True(form.IsDisposed);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SOUND_CAPTURE_SOURCE", Harness.Source);
             }
         }
 
