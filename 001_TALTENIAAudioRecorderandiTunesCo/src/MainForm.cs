@@ -45,6 +45,9 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 this.OutputFileNameBox.Text = Path.Combine(DefaultOutputFolder, DefaultOutputFileName);
                 this.OutputFolderBox.Text = DefaultOutputFolder;
                 this.DataAvailableLabel.Text = "";
+                // Each log entry reads the log first, so the first run creates it, with its folder.
+                Directory.CreateDirectory(Path.GetDirectoryName(FileName));
+                File.AppendAllText(FileName, "");
             }
 
             // The player COM object is created only in player mode. When it is not created, AnIApp
@@ -377,8 +380,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 catch (Exception ex)
                 {
                     // The log keeps the newest entry first by reading the whole file and writing
-                    // it back with the new line in front. ReadAllText throws if the log file does
-                    // not exist yet.
+                    // it back with the new line in front.
                     string Text = File.ReadAllText(FileName);
                     File.WriteAllText(FileName, "Recording Error during StartRecording at " + DateTime.Now.ToString() + ". The error was " + ex.Message + "\r\n\r\n" + Text);
                     Recording = false;

@@ -30,6 +30,7 @@ namespace AudioRecorderandiTunesController.Tests
                 string folder = Path.Combine(Harness.Music, "Test Recording");
                 Assert.Equal(Path.Combine(folder, "Output.mp3"), form.Field<TextBox>("OutputFileNameBox").Text);
                 Assert.Equal(folder, form.Field<TextBox>("OutputFolderBox").Text);
+                Assert.Equal("", Harness.LogText());
             }
         }
 

@@ -31,7 +31,7 @@ namespace AudioRecorderandiTunesController.Tests
         static Harness()
         {
             Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", Music);
-            Directory.CreateDirectory(Path.GetDirectoryName(Log));
+            Directory.CreateDirectory(Music);
             SourceSamples = MakeWav(Source, 32767);
             Environment.SetEnvironmentVariable("SOUND_CAPTURE_SOURCE", Source);
         }
@@ -62,12 +62,14 @@ namespace AudioRecorderandiTunesController.Tests
         }
 
         /// <summary>
-        /// The form as Program creates it: true on the first attempt, false on a retry. The log is
-        /// emptied and the player's library is the given tracks, "Artist\tAlbum\tName" each.
+        /// The form as Program creates it: true on the first attempt, false on a retry. The log's
+        /// folder is removed, as before a first run, and the player's library is the given tracks,
+        /// "Artist\tAlbum\tName" each.
         /// </summary>
         public static MainForm Open(bool firstAttempt, params string[] tracks)
         {
-            File.WriteAllText(Log, "");
+            if (Directory.Exists(Path.GetDirectoryName(Log)))
+                Directory.Delete(Path.GetDirectoryName(Log), true);
             string playlist = Path.Combine(Music, "playlist.txt");
             File.WriteAllLines(playlist, tracks);
             Environment.SetEnvironmentVariable("ITUNES_PLAYLIST", playlist);
