@@ -612,6 +612,8 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 this.BrowseOutputFileBtn.Enabled = !Recording;
                 this.OutputFolderBox.Enabled = false;
                 this.BrowseOutputFolderBtn.Enabled = false;
+                // The timed start and stop drive the player, which this mode doesn't have.
+                this.button1.Enabled = false;
             }
             this.NormaliseChk.Enabled = !Recording;
             this.ASyncStopChk.Enabled = !Recording;
