@@ -336,6 +336,11 @@ namespace TALTENIA.AudioRecorderandiTunesController
             DataAvailableLabel.Text = "Data available in " + e.OutputFileName;
             DataAvailableLabel.Visible = true;
 
+            // With Async Stop this can arrive after the next track's capture has started into
+            // another file; that capture and the player are left running.
+            if ((this.Recording) && (e.OutputFileName != this.OutputFileName))
+                return;
+
             this.Recording = false;
             this.iTunesRecording = false;
             this.Text = "MP3 Sound Capture - Stopped Recording";

@@ -62,6 +62,31 @@ namespace AudioRecorderandiTunesController.Tests
         }
 
         [Fact]
+        public void WithAsyncStopTheTrackAfterAStoppedOneIsRecordedToo()
+        {
+            string folder = Harness.NewFolder();
+            using (MainForm form = Harness.Open(true, "Artist\tAlbum\tFirst", "Artist\tAlbum\tSecond"))
+            {
+                Label label = form.Field<Label>("DataAvailableLabel");
+                form.Field<RadioButton>("OutputAudioFormatRiff").Checked = true;
+                form.Field<CheckBox>("ASyncStopChk").Checked = true;
+                iTunesAppClass player = Listen(form, folder);
+
+                player.Play();
+                Harness.Record();
+                player.NextTrack();
+                Harness.WaitFor(() => label.Text == "Data available in " + Path.Combine(folder, "Artist", "Album", "First.wav"));
+                Assert.Equal("MP3 Sound Capture - Recording", form.Text);
+
+                string second = Path.Combine(folder, "Artist", "Album", "Second.wav");
+                Harness.Record();
+                player.Stop();
+                Harness.WaitFor(() => label.Text == "Data available in " + second);
+                Harness.AssertCaptured(File.ReadAllBytes(second), 44);
+            }
+        }
+
+        [Fact]
         public void TrackChangeReplacesWhatAPathCantTakeAndTrimsArtistAndAlbumToFit260Characters()
         {
             string folder = Harness.NewFolder();
