@@ -467,12 +467,14 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 // Shortens the artist and album names one character per pass until folder, track
                 // name and the four-character extension fit in 260 characters. For example, a
                 // 250-character folder path and a 10-character name give 264, so the loop runs
-                // again. Both names are trimmed together, so a name that runs out of characters
-                // first makes Remove throw, which lands in the catch below.
+                // again. The longer name is trimmed first and names of one length together, so a
+                // short name is kept; Remove throws, into the catch below, only once both are empty.
                 while (FolderPath.Length + PlayingTrackName.Length + 4 > 260)
                 {
-                    PlayingTrackAlbum = PlayingTrackAlbum.Remove(PlayingTrackAlbum.Length - 1, 1);
-                    PlayingTrackArtist = PlayingTrackArtist.Remove(PlayingTrackArtist.Length - 1, 1);
+                    if (PlayingTrackAlbum.Length >= PlayingTrackArtist.Length)
+                        PlayingTrackAlbum = PlayingTrackAlbum.Remove(PlayingTrackAlbum.Length - 1, 1);
+                    if (PlayingTrackArtist.Length > PlayingTrackAlbum.Length)
+                        PlayingTrackArtist = PlayingTrackArtist.Remove(PlayingTrackArtist.Length - 1, 1);
 
                     FolderPath = OutputFolder + "\\" +
                                       PlayingTrackArtist + "\\" +
