@@ -21,7 +21,7 @@ namespace AudioRecorderandiTunesController.Tests
                 Label label = form.Field<Label>("DataAvailableLabel");
                 Assert.True(file.Enabled);
                 Assert.False(form.Field<TextBox>("OutputFolderBox").Enabled);
-                Assert.False(form.Field<Button>("button1").Enabled);
+                Assert.False(form.Field<Button>("TimedStartStopBtn").Enabled);
                 form.Field<RadioButton>("OutputAudioFormatRiff").Checked = true;
 
                 string first = Path.Combine(folder, "first.wav");

@@ -16,8 +16,8 @@ namespace AudioRecorderandiTunesController.Tests
         private static void TickAt(MainForm form, bool startTime, bool stopTime)
         {
             DateTime now = DateTime.Now, other = now.AddHours(12);
-            form.Field<DateTimePicker>("dateTimePicker2").Value = startTime ? now : other;
-            form.Field<DateTimePicker>("dateTimePicker1").Value = stopTime ? now : other;
+            form.Field<DateTimePicker>("StartTimePicker").Value = startTime ? now : other;
+            form.Field<DateTimePicker>("StopTimePicker").Value = stopTime ? now : other;
             form.Invoke("TheTimer_Tick");
         }
 
@@ -37,7 +37,7 @@ namespace AudioRecorderandiTunesController.Tests
             using (MainForm form = Harness.Open(true, "Artist\tAlbum\tSong"))
             {
                 WatchPlayer(form);
-                Button timed = form.Field<Button>("button1"), start = form.Field<Button>("StartBtn"), stop = form.Field<Button>("StopBtn");
+                Button timed = form.Field<Button>("TimedStartStopBtn"), start = form.Field<Button>("StartBtn"), stop = form.Field<Button>("StopBtn");
                 form.Field<TextBox>("OutputFolderBox").Text = folder;
                 form.Field<RadioButton>("OutputAudioFormatRiff").Checked = true;
 

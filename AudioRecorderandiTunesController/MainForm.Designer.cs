@@ -18,7 +18,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
         private System.Windows.Forms.RadioButton OutputAudioFormatMp3;
         private Istrib.Sound.Mp3SoundCapture mp3SoundCapture;
         private System.Windows.Forms.ComboBox OutputMp3BitRateCmb;
-        private System.Windows.Forms.Label LutputMp3BitRate;
+        private System.Windows.Forms.Label OutputMp3BitRateLabel;
         private System.Windows.Forms.CheckBox ASyncStopChk;
         private iTunesLib.iTunesAppClass AnIApp;
         private System.Windows.Forms.Label DataAvailableLabel;
@@ -28,11 +28,11 @@ namespace TALTENIA.AudioRecorderandiTunesController
         private System.Windows.Forms.Button BrowseOutputFileBtn;
         private System.Windows.Forms.Button BrowseOutputFolderBtn;
         private bool ListenForiTunesEvents;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.DateTimePicker dateTimePicker2;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.DateTimePicker dateTimePicker1;
+        private System.Windows.Forms.Button TimedStartStopBtn;
+        private System.Windows.Forms.DateTimePicker StartTimePicker;
+        private System.Windows.Forms.Label StartTimeLabel;
+        private System.Windows.Forms.Label StopTimeLabel;
+        private System.Windows.Forms.DateTimePicker StopTimePicker;
 
         private bool ASyncStop = false;
 
@@ -71,7 +71,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
             this.OutputAudioFormatPcm = new System.Windows.Forms.RadioButton();
             this.NormaliseChk = new System.Windows.Forms.CheckBox();
             this.OutputMp3BitRateCmb = new System.Windows.Forms.ComboBox();
-            this.LutputMp3BitRate = new System.Windows.Forms.Label();
+            this.OutputMp3BitRateLabel = new System.Windows.Forms.Label();
             this.ASyncStopChk = new System.Windows.Forms.CheckBox();
             this.DataAvailableLabel = new System.Windows.Forms.Label();
             this.OutputFolderLabel = new System.Windows.Forms.Label();
@@ -79,12 +79,12 @@ namespace TALTENIA.AudioRecorderandiTunesController
             this.BrowseOutputFileBtn = new System.Windows.Forms.Button();
             this.BrowseOutputFolderBtn = new System.Windows.Forms.Button();
             this.mp3SoundCapture = new Istrib.Sound.Mp3SoundCapture(this.components);
-            this.button1 = new System.Windows.Forms.Button();
+            this.TimedStartStopBtn = new System.Windows.Forms.Button();
             this.TheTimer = new System.Windows.Forms.Timer(this.components);
-            this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
-            this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
+            this.StartTimePicker = new System.Windows.Forms.DateTimePicker();
+            this.StartTimeLabel = new System.Windows.Forms.Label();
+            this.StopTimeLabel = new System.Windows.Forms.Label();
+            this.StopTimePicker = new System.Windows.Forms.DateTimePicker();
             this.OutputAudioFormatGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -244,14 +244,14 @@ namespace TALTENIA.AudioRecorderandiTunesController
             this.OutputMp3BitRateCmb.TabIndex = 8;
             this.OutputMp3BitRateCmb.SelectedIndexChanged += new System.EventHandler(this.OutputMp3BitRateCmb_SelectedIndexChanged);
             // 
-            // LutputMp3BitRate
+            // OutputMp3BitRateLabel
             // 
-            this.LutputMp3BitRate.AutoSize = true;
-            this.LutputMp3BitRate.Location = new System.Drawing.Point(12, 163);
-            this.LutputMp3BitRate.Name = "LutputMp3BitRate";
-            this.LutputMp3BitRate.Size = new System.Drawing.Size(62, 13);
-            this.LutputMp3BitRate.TabIndex = 7;
-            this.LutputMp3BitRate.Text = "MP3 Bitrate";
+            this.OutputMp3BitRateLabel.AutoSize = true;
+            this.OutputMp3BitRateLabel.Location = new System.Drawing.Point(12, 163);
+            this.OutputMp3BitRateLabel.Name = "OutputMp3BitRateLabel";
+            this.OutputMp3BitRateLabel.Size = new System.Drawing.Size(62, 13);
+            this.OutputMp3BitRateLabel.TabIndex = 7;
+            this.OutputMp3BitRateLabel.Text = "MP3 Bitrate";
             // 
             // ASyncStopChk
             // 
@@ -325,15 +325,15 @@ namespace TALTENIA.AudioRecorderandiTunesController
             this.mp3SoundCapture.Stopped += new System.EventHandler<Istrib.Sound.Mp3SoundCapture.StoppedEventArgs>(this.mp3SoundCapture_Stopped);
             this.mp3SoundCapture.Stopping += new System.EventHandler(this.mp3SoundCapture_Stopping);
             // 
-            // button1
+            // TimedStartStopBtn
             // 
-            this.button1.Location = new System.Drawing.Point(349, 269);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 22;
-            this.button1.Text = "Start";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.TimedStartStopBtn.Location = new System.Drawing.Point(349, 269);
+            this.TimedStartStopBtn.Name = "TimedStartStopBtn";
+            this.TimedStartStopBtn.Size = new System.Drawing.Size(75, 23);
+            this.TimedStartStopBtn.TabIndex = 22;
+            this.TimedStartStopBtn.Text = "Start";
+            this.TimedStartStopBtn.UseVisualStyleBackColor = true;
+            this.TimedStartStopBtn.Click += new System.EventHandler(this.TimedStartStopBtn_Click);
             // 
             // TheTimer
             // 
@@ -341,52 +341,52 @@ namespace TALTENIA.AudioRecorderandiTunesController
             this.TheTimer.Interval = 60000;
             this.TheTimer.Tick += new System.EventHandler(this.TheTimer_Tick);
             // 
-            // dateTimePicker2
+            // StartTimePicker
             // 
-            this.dateTimePicker2.Format = System.Windows.Forms.DateTimePickerFormat.Time;
-            this.dateTimePicker2.Location = new System.Drawing.Point(264, 285);
-            this.dateTimePicker2.Name = "dateTimePicker2";
-            this.dateTimePicker2.ShowUpDown = true;
-            this.dateTimePicker2.Size = new System.Drawing.Size(77, 20);
-            this.dateTimePicker2.TabIndex = 21;
+            this.StartTimePicker.Format = System.Windows.Forms.DateTimePickerFormat.Time;
+            this.StartTimePicker.Location = new System.Drawing.Point(264, 285);
+            this.StartTimePicker.Name = "StartTimePicker";
+            this.StartTimePicker.ShowUpDown = true;
+            this.StartTimePicker.Size = new System.Drawing.Size(77, 20);
+            this.StartTimePicker.TabIndex = 21;
             // 
-            // label2
+            // StartTimeLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(197, 289);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(61, 13);
-            this.label2.TabIndex = 20;
-            this.label2.Text = "Start Time :";
+            this.StartTimeLabel.AutoSize = true;
+            this.StartTimeLabel.Location = new System.Drawing.Point(197, 289);
+            this.StartTimeLabel.Name = "StartTimeLabel";
+            this.StartTimeLabel.Size = new System.Drawing.Size(61, 13);
+            this.StartTimeLabel.TabIndex = 20;
+            this.StartTimeLabel.Text = "Start Time :";
             // 
-            // label1
+            // StopTimeLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(197, 253);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(61, 13);
-            this.label1.TabIndex = 19;
-            this.label1.Text = "Stop Time :";
+            this.StopTimeLabel.AutoSize = true;
+            this.StopTimeLabel.Location = new System.Drawing.Point(197, 253);
+            this.StopTimeLabel.Name = "StopTimeLabel";
+            this.StopTimeLabel.Size = new System.Drawing.Size(61, 13);
+            this.StopTimeLabel.TabIndex = 19;
+            this.StopTimeLabel.Text = "Stop Time :";
             // 
-            // dateTimePicker1
+            // StopTimePicker
             // 
-            this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Time;
-            this.dateTimePicker1.Location = new System.Drawing.Point(264, 249);
-            this.dateTimePicker1.Name = "dateTimePicker1";
-            this.dateTimePicker1.ShowUpDown = true;
-            this.dateTimePicker1.Size = new System.Drawing.Size(77, 20);
-            this.dateTimePicker1.TabIndex = 18;
+            this.StopTimePicker.Format = System.Windows.Forms.DateTimePickerFormat.Time;
+            this.StopTimePicker.Location = new System.Drawing.Point(264, 249);
+            this.StopTimePicker.Name = "StopTimePicker";
+            this.StopTimePicker.ShowUpDown = true;
+            this.StopTimePicker.Size = new System.Drawing.Size(77, 20);
+            this.StopTimePicker.TabIndex = 18;
             // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(517, 316);
-            this.Controls.Add(this.button1);
-            this.Controls.Add(this.dateTimePicker2);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.dateTimePicker1);
+            this.Controls.Add(this.TimedStartStopBtn);
+            this.Controls.Add(this.StartTimePicker);
+            this.Controls.Add(this.StartTimeLabel);
+            this.Controls.Add(this.StopTimeLabel);
+            this.Controls.Add(this.StopTimePicker);
             this.Controls.Add(this.BrowseOutputFolderBtn);
             this.Controls.Add(this.BrowseOutputFileBtn);
             this.Controls.Add(this.OutputFolderBox);
@@ -394,7 +394,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
             this.Controls.Add(this.DataAvailableLabel);
             this.Controls.Add(this.ASyncStopChk);
             this.Controls.Add(this.OutputMp3BitRateCmb);
-            this.Controls.Add(this.LutputMp3BitRate);
+            this.Controls.Add(this.OutputMp3BitRateLabel);
             this.Controls.Add(this.NormaliseChk);
             this.Controls.Add(this.OutputAudioFormatGroupBox);
             this.Controls.Add(this.StopBtn);

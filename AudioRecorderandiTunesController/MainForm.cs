@@ -620,7 +620,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 this.OutputFolderBox.Enabled = false;
                 this.BrowseOutputFolderBtn.Enabled = false;
                 // The timed start and stop drive the player, which this mode doesn't have.
-                this.button1.Enabled = false;
+                this.TimedStartStopBtn.Enabled = false;
             }
             this.NormaliseChk.Enabled = !Recording;
             this.ASyncStopChk.Enabled = !Recording;
@@ -742,10 +742,10 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 // The timer ticks every 60000 ms and compares only hour and minute, so each set
                 // time matches at most once per minute on any day. The stop time is checked first
                 // and returns, so when both pickers hold the same minute only the stop runs.
-                if (Current.Hour == dateTimePicker1.Value.Hour)
+                if (Current.Hour == StopTimePicker.Value.Hour)
                 {
                     Current = DateTime.Now;
-                    if (Current.Minute == dateTimePicker1.Value.Minute)
+                    if (Current.Minute == StopTimePicker.Value.Minute)
                     {
                         this.ListenForiTunesEvents = false;
                         this.AnIApp.Stop();
@@ -763,10 +763,10 @@ namespace TALTENIA.AudioRecorderandiTunesController
 
 
                 Current = DateTime.Now;
-                if (Current.Hour == dateTimePicker2.Value.Hour)
+                if (Current.Hour == StartTimePicker.Value.Hour)
                 {
                     Current = DateTime.Now;
-                    if (Current.Minute == dateTimePicker2.Value.Minute)
+                    if (Current.Minute == StartTimePicker.Value.Minute)
                     {
                         this.ListenForiTunesEvents = true;
                         if (this.Recording == false)
@@ -786,7 +786,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void TimedStartStopBtn_Click(object sender, EventArgs e)
         {
             // Turns the timed start and stop on or off. The timer itself always runs, but its tick
             // does nothing unless Started is true.
@@ -796,14 +796,14 @@ namespace TALTENIA.AudioRecorderandiTunesController
             {
                 Output = File.ReadAllText(FileName);
                 File.WriteAllText(FileName, "Stopping\\Starting Service Started at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
-                button1.Text = "Stop";
+                TimedStartStopBtn.Text = "Stop";
                 this.UpdateButtons();
             }
             else
             {
                 Output = File.ReadAllText(FileName);
                 File.WriteAllText(FileName, "Stopping\\Starting Service Stopped at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
-                button1.Text = "Start";
+                TimedStartStopBtn.Text = "Start";
                 this.UpdateButtons();
             }
         }
