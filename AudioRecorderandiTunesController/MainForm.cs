@@ -25,7 +25,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
         private string OutputFolder = "";
         private bool Normalise = true;
         private string OutputFileExtension = "";
-        private string FileName = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic) + @"\Audio Recorder\Log.txt";
+        private string LogFileName = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic) + @"\Audio Recorder\Log.txt";
 
         public MainForm(bool DoUseITunes)
         {
@@ -46,8 +46,8 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 this.OutputFolderBox.Text = DefaultOutputFolder;
                 this.DataAvailableLabel.Text = "";
                 // Each log entry reads the log first, so the first run creates it, with its folder.
-                Directory.CreateDirectory(Path.GetDirectoryName(FileName));
-                File.AppendAllText(FileName, "");
+                Directory.CreateDirectory(Path.GetDirectoryName(LogFileName));
+                File.AppendAllText(LogFileName, "");
             }
 
             // The player COM object is created only in player mode. When it is not created, AnIApp
@@ -275,9 +275,9 @@ namespace TALTENIA.AudioRecorderandiTunesController
                     IITTrack PlayingTrack = (IITTrack)iTrack;
 
                     // Log entries go in front of earlier ones, so the file reads newest first.
-                    string Text = File.ReadAllText(FileName);
+                    string Text = File.ReadAllText(LogFileName);
 
-                    File.WriteAllText(FileName, "Player Started Playing song : " + PlayingTrack.Name + " at " + DateTime.Now.ToString() + "\r\n\r\n" + Text);
+                    File.WriteAllText(LogFileName, "Player Started Playing song : " + PlayingTrack.Name + " at " + DateTime.Now.ToString() + "\r\n\r\n" + Text);
 
                     this.iTunesRecording = true;
                     this.TrackChange(iTrack);
@@ -303,8 +303,8 @@ namespace TALTENIA.AudioRecorderandiTunesController
             // only advance Checking from 1 to 2.
             if (((ListenForiTunesEvents) || (this.iTunesRecording)) && (!Saving) && (!JustSave) && (Checking == 0))
             {
-                string Text = File.ReadAllText(FileName);
-                File.WriteAllText(FileName, "Player Stopped Playing song : " + StoppedTrack.Name + " at " + DateTime.Now.ToString() + "\r\n" + Text);
+                string Text = File.ReadAllText(LogFileName);
+                File.WriteAllText(LogFileName, "Player Stopped Playing song : " + StoppedTrack.Name + " at " + DateTime.Now.ToString() + "\r\n" + Text);
                 this.StopRecording();
             }
             else if (Checking == 1)
@@ -386,8 +386,8 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 {
                     // The log keeps the newest entry first by reading the whole file and writing
                     // it back with the new line in front.
-                    string Text = File.ReadAllText(FileName);
-                    File.WriteAllText(FileName, "Recording Error during StartRecording at " + DateTime.Now.ToString() + ". The error was " + ex.Message + "\r\n\r\n" + Text);
+                    string Text = File.ReadAllText(LogFileName);
+                    File.WriteAllText(LogFileName, "Recording Error during StartRecording at " + DateTime.Now.ToString() + ". The error was " + ex.Message + "\r\n\r\n" + Text);
                     Recording = false;
                     // A failed start skips to the next track so that the player keeps moving. The
                     // play event for that track then tries again.
@@ -407,8 +407,8 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 }
                 catch (Exception ex)
                 {
-                    string Text = File.ReadAllText(FileName);
-                    File.WriteAllText(FileName, "Recording Error during StopRecording at " + DateTime.Now.ToString() + ". The error was '" + ex.Message + "'\r\n\r\n" + Text);
+                    string Text = File.ReadAllText(LogFileName);
+                    File.WriteAllText(LogFileName, "Recording Error during StopRecording at " + DateTime.Now.ToString() + ". The error was '" + ex.Message + "'\r\n\r\n" + Text);
                     Recording = false;
                     // Resumes playback on the next track after a failed stop, because the player
                     // stop event has already fired for this one.
@@ -503,8 +503,8 @@ namespace TALTENIA.AudioRecorderandiTunesController
             catch (Exception ex)
             {
                 IITTrack PlayingTrack = (IITTrack)iTrack;
-                string Text = File.ReadAllText(FileName);
-                File.WriteAllText(FileName, "Recording Error during TrackChange at " + DateTime.Now.ToString() + ". The error was " + ex.Message + ", for song " + PlayingTrack.Name + "\r\n\r\n" + Text);
+                string Text = File.ReadAllText(LogFileName);
+                File.WriteAllText(LogFileName, "Recording Error during TrackChange at " + DateTime.Now.ToString() + ". The error was " + ex.Message + ", for song " + PlayingTrack.Name + "\r\n\r\n" + Text);
                 AnIApp.NextTrack();
             }
     }
@@ -752,10 +752,10 @@ namespace TALTENIA.AudioRecorderandiTunesController
                         StopRecording();
                         this.iTunesRecording = false;
                         this.Recording = false;
-                        Output = File.ReadAllText(FileName);
+                        Output = File.ReadAllText(LogFileName);
                         // Logs the name of the player's current track after stopping, so it throws
                         // if the player has no current track.
-                        File.WriteAllText(FileName, "Recording of " + this.AnIApp.CurrentTrack.Name + ", Stopped at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
+                        File.WriteAllText(LogFileName, "Recording of " + this.AnIApp.CurrentTrack.Name + ", Stopped at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
                         this.UpdateButtons();
                         return;
                     }
@@ -771,8 +771,8 @@ namespace TALTENIA.AudioRecorderandiTunesController
                         this.ListenForiTunesEvents = true;
                         if (this.Recording == false)
                         {
-                            Output = File.ReadAllText(FileName);
-                            File.WriteAllText(FileName, "Recording Started at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
+                            Output = File.ReadAllText(LogFileName);
+                            File.WriteAllText(LogFileName, "Recording Started at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
                             this.AnIApp.Play();
                             // TrackChange also calls Stop and Play on the player, so Play here is
                             // followed by a restart. It uses the same Checking handshake as a
@@ -794,15 +794,15 @@ namespace TALTENIA.AudioRecorderandiTunesController
             string Output;
             if (Started)
             {
-                Output = File.ReadAllText(FileName);
-                File.WriteAllText(FileName, "Stopping\\Starting Service Started at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
+                Output = File.ReadAllText(LogFileName);
+                File.WriteAllText(LogFileName, "Stopping\\Starting Service Started at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
                 TimedStartStopBtn.Text = "Stop";
                 this.UpdateButtons();
             }
             else
             {
-                Output = File.ReadAllText(FileName);
-                File.WriteAllText(FileName, "Stopping\\Starting Service Stopped at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
+                Output = File.ReadAllText(LogFileName);
+                File.WriteAllText(LogFileName, "Stopping\\Starting Service Stopped at " + DateTime.Now.ToString() + "\r\n\r\n" + Output);
                 TimedStartStopBtn.Text = "Start";
                 this.UpdateButtons();
             }
