@@ -229,7 +229,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
             this.NormaliseChk.TabIndex = 1;
             this.NormaliseChk.Text = "Normalize";
             this.NormaliseChk.UseVisualStyleBackColor = true;
-            this.NormaliseChk.CheckedChanged += new System.EventHandler(this.NormalizeChk_CheckedChanged);
+            this.NormaliseChk.CheckedChanged += new System.EventHandler(this.NormaliseChk_CheckedChanged);
             // 
             // OutputMp3BitRateCmb
             // 

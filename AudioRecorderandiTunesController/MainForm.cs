@@ -210,19 +210,19 @@ namespace TALTENIA.AudioRecorderandiTunesController
 
         private void BrowseOutputFolderBtn_Clicked(object sender, EventArgs e)
         {
-            FolderBrowserDialog FileDialog = new FolderBrowserDialog();
-            FileDialog.RootFolder = Environment.SpecialFolder.Desktop;
-            FileDialog.SelectedPath = this.OutputFolder;
-            FileDialog.ShowNewFolderButton = true;
-            FileDialog.Description = "The folder to save all the files in.";
+            FolderBrowserDialog OutputFolderDialog = new FolderBrowserDialog();
+            OutputFolderDialog.RootFolder = Environment.SpecialFolder.Desktop;
+            OutputFolderDialog.SelectedPath = this.OutputFolder;
+            OutputFolderDialog.ShowNewFolderButton = true;
+            OutputFolderDialog.Description = "The folder to save all the files in.";
 
-            if (FileDialog.ShowDialog(this) == DialogResult.OK)
+            if (OutputFolderDialog.ShowDialog(this) == DialogResult.OK)
             {
-                this.OutputFolderBox.Text = FileDialog.SelectedPath;
+                this.OutputFolderBox.Text = OutputFolderDialog.SelectedPath;
             }
         }
 
-        private void NormalizeChk_CheckedChanged(object sender, EventArgs e)
+        private void NormaliseChk_CheckedChanged(object sender, EventArgs e)
         {
             this.UpdateControls();
         }
@@ -426,7 +426,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
             {
                 IITTrack PlayingTrack = (IITTrack)iTrack;
                 char[] InvalidPathChars = Path.GetInvalidPathChars();  //Path formats
-                char[] filechars = Path.GetInvalidFileNameChars();  //true filename
+                char[] InvalidFileNameChars = Path.GetInvalidFileNameChars();  //true filename
 
                 string PlayingTrackName = PlayingTrack.Name;
                 string PlayingTrackAlbum = PlayingTrack.Album;
@@ -458,7 +458,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
                     FolderPath = FolderPath.Replace(invalidpathchar, Convert.ToChar("-"));
                 }
 
-                foreach (char invalidfilechar in filechars)
+                foreach (char invalidfilechar in InvalidFileNameChars)
                 {
                     PlayingTrackName = PlayingTrackName.Replace(invalidfilechar.ToString(), "-"); ;
                 }
