@@ -18,7 +18,7 @@ namespace TALTENIA.AudioRecorderandiTunesController
         private static string DefaultOutputFileName = "Output.mp3";
 
         private AudioFormat OutputAudioFormat = AudioFormat.MP3;
-        private SoundCaptureDevice SelectedSoundCaptureDevice = (SoundCaptureDevice)null;
+        private SoundCaptureDevice SelectedSoundCaptureDevice = null;
         private PcmSoundFormat OutputSoundFormat = PcmSoundFormat.Pcm44kHz16bitStereo;
         private Mp3BitRate OutputMp3BitRate = Mp3BitRate.BitRate192;
         private string OutputFileName = "";
@@ -87,8 +87,6 @@ namespace TALTENIA.AudioRecorderandiTunesController
             this.AnIApp.OnPlayerPlayingTrackChangedEvent += this.AnIApp_OnPlayerPlayingTrackChangedEvent;
             return true;
         }
-
-        // --- DISPLAY SOUND CAPTURE DEVICES ---
 
         private bool LoadAvailableSoundCaptureDevices()
         {
@@ -437,13 +435,13 @@ namespace TALTENIA.AudioRecorderandiTunesController
                 // track name below uses the stricter file-name set instead.
                 foreach (char invalidpathchar in InvalidPathChars)
                 {
-                    PlayingTrackAlbum = PlayingTrackAlbum.Replace(invalidpathchar, Convert.ToChar("-"));
+                    PlayingTrackAlbum = PlayingTrackAlbum.Replace(invalidpathchar, '-');
                 }
                 PlayingTrackAlbum = PlayingTrackAlbum.Replace(":", "-");
 
                 foreach (char invalidpathchar in InvalidPathChars)
                 {
-                    PlayingTrackArtist = PlayingTrackArtist.Replace(invalidpathchar, Convert.ToChar("-"));
+                    PlayingTrackArtist = PlayingTrackArtist.Replace(invalidpathchar, '-');
                 }
                 PlayingTrackArtist = PlayingTrackArtist.Replace(":", "-");
 
@@ -455,12 +453,12 @@ namespace TALTENIA.AudioRecorderandiTunesController
 
                 foreach (char invalidpathchar in InvalidPathChars)
                 {
-                    FolderPath = FolderPath.Replace(invalidpathchar, Convert.ToChar("-"));
+                    FolderPath = FolderPath.Replace(invalidpathchar, '-');
                 }
 
                 foreach (char invalidfilechar in InvalidFileNameChars)
                 {
-                    PlayingTrackName = PlayingTrackName.Replace(invalidfilechar.ToString(), "-"); ;
+                    PlayingTrackName = PlayingTrackName.Replace(invalidfilechar.ToString(), "-");
                 }
 
 
